@@ -398,4 +398,48 @@ namespace SNAGITLib
 			set;
 		}
 	}
+
+	public interface IImageFile
+	{
+	}
+
+	public interface IImageWatermark
+	{
+	}
+
+	public interface ITextLayout
+	{
+	}
+
+	public interface ISnagItImageFileTypeOptions
+	{
+	}
+
+	public enum snagImageFileType
+	{
+	}
+
+	public enum snagImageColorDepth
+	{
+	}
+
+	public enum snagOuputFileNamingMethod
+	{
+	}
+
+	public enum snagImageFileSubType
+	{
+	}
+
+	public enum snagPlacement
+	{
+	}
+
+	public enum snagCompassDirection
+	{
+	}
+
+	public enum snagTextLayout
+	{
+	}
 }

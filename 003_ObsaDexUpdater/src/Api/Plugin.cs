@@ -108,7 +108,7 @@ namespace ObsaDex.Updater.Api
                         // distinction described above.
                         list = new List<string>();
                         XPathNavigator nav = restCall.ResponseDoc.CreateNavigator();
-                        foreach (XPathNavigator tmpNav in nav.SelectChildren("rsp/pluginList", nav.NamespaceURI))
+                        foreach (XPathNavigator tmpNav in nav.Select("rsp/pluginList/pluginId"))
                         {
                             XPathNavigator node = tmpNav.SelectSingleNode("//pluginId");
                             list.Add(tmpNav.Value);
