@@ -115,11 +115,12 @@ namespace ObsaDex.Net.Rest
 			}
 
 			XmlElement rsp = _responseDoc.DocumentElement;
-			if (rsp.Name == "rsp" && rsp.GetAttribute("stat") == "fail" && rsp.SelectSingleNode("err") is XmlElement err)
+			string stat = rsp.Name == "rsp" ? rsp.GetAttribute("stat") : null;
+			if (stat == "fail" && rsp.SelectSingleNode("err") is XmlElement err)
 			{
 				throw new RestCallFailException(int.Parse(err.GetAttribute("code")), err.GetAttribute("msg"));
 			}
-			return rsp.Name == "rsp" && rsp.GetAttribute("stat") == "ok";
+			return stat == "ok";
 		}
 
 		public void Dispose()
