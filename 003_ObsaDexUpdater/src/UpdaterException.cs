@@ -1,9 +1,9 @@
 /*
  * Defines the one exception type the updater raises, carrying a message, an optional inner
  * exception and an optional integer code. Only the two constructors that take an errorCode set
- * Code. Every other constructor leaves it at -1. Callers can therefore read Code == -1 as "no code
- * was supplied". Plugin wraps transport, API and XML failures in this type, always with an inner
- * exception and no code.
+ * Code, and deserialization restores it. Every other constructor leaves it at -1. Callers can
+ * therefore read Code == -1 as "no code was supplied". Plugin wraps transport, API and XML
+ * failures in this type, always with an inner exception and no code.
  */
 using System;
 using System.Runtime.Serialization;
@@ -121,6 +121,7 @@ namespace ObsaDex.Updater
 		protected UpdaterException(SerializationInfo serializationInfo,
 		                           StreamingContext streamingContext) : base(serializationInfo, streamingContext)
 		{
+			_code = serializationInfo.GetInt32("Code");
 		}
 
 		#endregion Constructors
@@ -140,8 +141,9 @@ namespace ObsaDex.Updater
 		/// </param>
 		public override void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
-			// Writes only what the base Exception serializes.
+			// Writes what the base Exception serializes, then the error code.
 			base.GetObjectData(info, context);
+			info.AddValue("Code", _code);
 		}
 
 		#endregion Public Methods
