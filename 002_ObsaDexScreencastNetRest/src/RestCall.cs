@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using System.Net.Sockets;
 
 using ObsaDex.Net.Rest;
 

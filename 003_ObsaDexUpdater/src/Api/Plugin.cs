@@ -110,7 +110,6 @@ namespace ObsaDex.Updater.Api
                         XPathNavigator nav = restCall.ResponseDoc.CreateNavigator();
                         foreach (XPathNavigator tmpNav in nav.Select("rsp/pluginList/pluginId"))
                         {
-                            XPathNavigator node = tmpNav.SelectSingleNode("//pluginId");
                             list.Add(tmpNav.Value);
                         }
                     }
