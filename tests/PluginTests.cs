@@ -1,5 +1,5 @@
 /*
- * Jobs 1 and 2: Plugin.GetList and Plugin.GetLatestInfo against the stand-in API server, and the
+ * Plugin.GetList and Plugin.GetLatestInfo against the stand-in API server, and the
  * ways a call fails.
  */
 using System;

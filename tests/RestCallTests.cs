@@ -1,6 +1,6 @@
 /*
- * Job 5: a plain ObsaDex.Net.Rest.RestCall; jobs 3 and 4: signed calls checked by the stand-in API
- * server, and the password hashes.
+ * A plain ObsaDex.Net.Rest.RestCall, signed calls checked by the stand-in API server, and the
+ * password hashes.
  */
 using System;
 using ObsaDex.Net.Rest;
