@@ -263,8 +263,8 @@ namespace SNAGITLib
 		}
 	}
 
-	[TypeLibType(256), Guid("56DF0C46-1EF6-4762-B917-08A7DC534968")]
-	[InterfaceType(1)]
+	[TypeLibType(TypeLibTypeFlags.FOleAutomation), Guid("56DF0C46-1EF6-4762-B917-08A7DC534968")]
+	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	[ComImport]
 	public interface IOutput
 	{
@@ -272,7 +272,7 @@ namespace SNAGITLib
 		void Output();
 	}
 
-	[ComImport, Guid("E72AFBFF-91B9-4196-954C-33B74A2681C0"), InterfaceType(1), TypeLibType(256)]
+	[ComImport, Guid("E72AFBFF-91B9-4196-954C-33B74A2681C0"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeLibType(TypeLibTypeFlags.FOleAutomation)]
 	public interface IOutputMenu
 	{
 		[MethodImpl(MethodImplOptions.InternalCall)]
@@ -283,14 +283,14 @@ namespace SNAGITLib
 		void SelectOutputMenuItem([In] [MarshalAs(UnmanagedType.BStr)] string pStrID);
 	}
 
-	[InterfaceType(1), Guid("F3035435-CF4E-44B0-BBBE-1C08124334DA"), TypeLibType(256), ComImport]
+	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("F3035435-CF4E-44B0-BBBE-1C08124334DA"), TypeLibType(TypeLibTypeFlags.FOleAutomation), ComImport]
 	public interface IPackageOptionsUI
 	{
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		void ShowPackageOptionsUI();
 	}
 
-	[Guid("4A15001E-32F3-43E3-BDC3-AC8914EF0203"), TypeLibType(256), ComImport, InterfaceType(1)]
+	[Guid("4A15001E-32F3-43E3-BDC3-AC8914EF0203"), TypeLibType(TypeLibTypeFlags.FOleAutomation), ComImport, InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface IPackageSetup
 	{
 		[MethodImpl(MethodImplOptions.InternalCall)]
@@ -313,7 +313,7 @@ namespace SNAGITLib
 		void GetData([MarshalAs(UnmanagedType.BStr)] out string PrinterName, [MarshalAs(UnmanagedType.BStr)] out string DriverName, [MarshalAs(UnmanagedType.BStr)] out string Port);
 	}
 
-	[Guid("8C29CC06-2AAA-4272-9DEB-D5FAA499A896"), ComImport, TypeLibType(256), InterfaceType(1)]
+	[Guid("8C29CC06-2AAA-4272-9DEB-D5FAA499A896"), ComImport, TypeLibType(TypeLibTypeFlags.FOleAutomation), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
 	public interface ISnagItImageDocumentOffice
 	{
 		[MethodImpl(MethodImplOptions.InternalCall)]
@@ -323,7 +323,7 @@ namespace SNAGITLib
 		void HasOfficeHotspots(ref bool pbHasHotspots);
 	}
 
-	[Guid("395CD013-A3A2-426F-B851-96A842802C2B"), ComImport, InterfaceType(1), TypeLibType(256)]
+	[Guid("395CD013-A3A2-426F-B851-96A842802C2B"), ComImport, InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeLibType(TypeLibTypeFlags.FOleAutomation)]
 	public interface ISnagItImageDocumentSave
 	{
 		[MethodImpl(MethodImplOptions.InternalCall)]
